@@ -2,8 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// All three public handlers flip one shared toggleState, so pressing one button changes which
-/// branch the next press of another button takes.
+/// Each public handler flips its own state, so each button alternates whatever the others did.
 /// </summary>
 public class Audio : MonoBehaviour
 {
@@ -13,6 +12,8 @@ public class Audio : MonoBehaviour
     public AudioClip[] audios;
     public AudioSource MenuAudio;
     private bool toggleState = true;
+    private bool bgState = true;
+    private bool audioState = true;
     void Start()
     {
        
@@ -40,16 +41,16 @@ public class Audio : MonoBehaviour
 
     public void bgone()
     {
-        if (toggleState)
+        if (bgState)
         {
-            toggleState = false; 
+            bgState = false; 
             // Needs at least two sprites in texture; the first press shows texture[0].
             bg.sprite = texture[0];
             
         }
         else
         {
-            toggleState = true;
+            bgState = true;
           
             bg.sprite = texture[1];
         }
@@ -57,15 +58,15 @@ public class Audio : MonoBehaviour
 
     public void audioone()
     {
-        if (toggleState)
+        if (audioState)
         {
-            toggleState = false;
+            audioState = false;
             MenuAudio.clip = audios[0];
             MenuAudio.Play();
         }
         else
         {
-            toggleState = true;
+            audioState = true;
             MenuAudio.clip = audios[1];
             MenuAudio.Play();
         }

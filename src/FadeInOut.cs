@@ -24,7 +24,8 @@ public class FadeInOut : MonoBehaviour
 
         if (Manager._intance.GameState == Manager.GAMESTATE_PAUSE)
         {
-           
+            tex.enabled = true;
+            FadeToBlack();
         }
     }
 

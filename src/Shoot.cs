@@ -10,6 +10,24 @@ public class Shoot : MonoBehaviour
         _camera = GetComponent<Camera>();
     }
 
+    // A left click shoots where the "+" is.
+    void Update()
+    {
+        if (Input.GetMouseButtonDown(0))
+        {
+            Ray ray = _camera.ScreenPointToRay(new Vector3(_camera.pixelWidth / 2, _camera.pixelHeight / 2, 0));
+            RaycastHit hit;
+            if (Physics.Raycast(ray, out hit))
+            {
+                Reci target = hit.transform.GetComponent<Reci>();
+                if (target != null)
+                {
+                    target.Hit();
+                }
+            }
+        }
+    }
+
     private void OnGUI()
     {
         int size = 20;

@@ -69,16 +69,19 @@ public class Trigger : MonoBehaviour
 
     /// <summary>
     /// Shows 60 after the first second and counts down to 0, firing the loss at 0, then stops once
-    /// time drops below zero.
+    /// time drops below zero or the round has ended.
     /// </summary>
     public IEnumerator Timer(float time)
     {
         
-        // The timeout fires even if the round already ended by reaching the goal or losing all
-        // lives.
         while (time >= 0)
         {
             yield return new WaitForSeconds(1);
+            // The countdown stops once the round has ended.
+            if (Manager._intance.GameState == Manager.GAMESTATE_END || Manager._intance.GameState == Manager.GAMESTATE_PAUSE)
+            {
+                yield break;
+            }
            
             showtime = time;
             if (time <= 0)
