@@ -68,7 +68,7 @@ public static class Game
         return thing;
     }
 
-    // The player starts facing the target and the goal; spawners stand in a corridor with des at its ends.
+    // The player starts facing the target and the goal; spawners stand in a corridor walled by des.
     static void LevelScene()
     {
         panels.Clear();
@@ -108,11 +108,11 @@ public static class Game
         }
         for (int z = -4; z <= 28; z += 2)
         {
-            Thing("Untagged", -4, 0, z);
-            Thing("Untagged", 4, 0, z);
+            Thing("des", -4, 0, z).AddComponent<DestroyMarker>();
+            Thing("des", 4, 0, z).AddComponent<DestroyMarker>();
         }
-        Thing("des", 0, 0, -6, 2).AddComponent<DestroyMarker>();
-        Thing("des", 0, 0, 30, 2).AddComponent<DestroyMarker>();
+        Thing("des", 0, 0, -8, 4).AddComponent<DestroyMarker>();
+        Thing("des", 0, 0, 32, 4).AddComponent<DestroyMarker>();
         Thing("end", 0, 0, 24);
         Thing("Untagged", 0, 1, 5).AddComponent<Reci>();
     }
