@@ -168,6 +168,7 @@ public static class Game
         }
         s.Add($"wanderers {Object.FindObjectsOfType<ForwardWanderer>().Length}, targets {Object.FindObjectsOfType<Reci>().Length}");
         s.AddRange(Object.FindObjectsOfType<AudioSource>().Select(a => $"audio {a.clip?.name ?? "-"} {(a.isPlaying ? "playing" : "silent")}"));
+        s.AddRange(Object.FindObjectsOfType<RawImage>().Select(i => i.texture is MovieTexture m ? $"video {m.name}{(m.loop ? " looping" : "")}{(m.isPlaying ? " playing" : "")}" : "video -"));
         s.AddRange(Object.FindObjectsOfType<Image>().Select(i => "background " + i.sprite.name));
         s.AddRange(Object.FindObjectsOfType<GUITexture>().Select(t => $"overlay {(t.enabled ? "on" : "off")} alpha {t.color.a:0.00}"));
         return string.Join("\n", s);

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
 
@@ -29,9 +28,7 @@ public class GameTests
     public void IntroLoopsTheMovieUntilAClickShowsTheMenuAndItsMusic()
     {
         Start();
-        See("wait 1", "shown: video\n");
-        var movie = (MovieTexture)Object.FindObjectsOfType<RawImage>()[0].texture;
-        Assert.True(movie.loop && movie.isPlaying);
+        See("wait 1", "shown: video\n", "video intro looping playing");
         See("click", "shown: Menuca, menuaudio\n", "audio menu playing");
     }
 
