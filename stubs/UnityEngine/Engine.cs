@@ -111,7 +111,7 @@ public class Transform : Component
     public Vector3 position
     {
         get => parent == null ? local : N.Vector3.Transform(local, parent.rotation) + (N.Vector3)parent.position;
-        set => local = parent == null ? value : N.Vector3.Transform(value - parent.position, N.Quaternion.Inverse(parent.rotation));
+        set => local = parent == null ? value : N.Vector3.Transform((N.Vector3)value - parent.position, N.Quaternion.Inverse(parent.rotation));
     }
 
     // Degrees in 0..360; turns about z, then x, then y.
@@ -130,7 +130,7 @@ public class Transform : Component
     static N.Quaternion Euler(float x, float y, float z) => N.Quaternion.CreateFromYawPitchRoll(y * PI / 180, x * PI / 180, z * PI / 180);
     public Vector3 forward => TransformDirection(new Vector3(0, 0, 1));
     public Vector3 TransformDirection(Vector3 direction) => N.Vector3.Transform(direction, rotation);
-    public void Translate(float x, float y, float z) => position = position + TransformDirection(new Vector3(x, y, z));
+    public void Translate(float x, float y, float z) => position = (N.Vector3)position + TransformDirection(new Vector3(x, y, z));
     public void Rotate(float x, float y, float z) => turn *= Euler(x, y, z);
 }
 

@@ -10,8 +10,6 @@ public struct Vector3
     public Vector3(float x, float y, float z) => (this.x, this.y, this.z) = (x, y, z);
     public static implicit operator N.Vector3(Vector3 v) => new N.Vector3(v.x, v.y, v.z);
     public static implicit operator Vector3(N.Vector3 v) => new Vector3(v.X, v.Y, v.Z);
-    public static Vector3 operator +(Vector3 a, Vector3 b) => N.Vector3.Add(a, b);
-    public static Vector3 operator -(Vector3 a, Vector3 b) => N.Vector3.Subtract(a, b);
     public static Vector3 ClampMagnitude(Vector3 vector, float maxLength) =>
         ((N.Vector3)vector).Length() > maxLength ? N.Vector3.Normalize(vector) * maxLength : vector;
 }
@@ -74,7 +72,7 @@ public class CharacterController : Collider
 {
     public void Move(Vector3 motion)
     {
-        Vector3 p = transform.position + motion;
+        Vector3 p = (N.Vector3)transform.position + motion;
         transform.position = new Vector3(p.x, System.Math.Max(p.y, 0), p.z);
     }
 }
@@ -101,7 +99,7 @@ public static class Physics
         hitInfo = new RaycastHit { distance = float.MaxValue };
         foreach (var c in Object.FindObjectsOfType<Collider>())
         {
-            N.Vector3 to = c.transform.position - ray.origin;
+            N.Vector3 to = (N.Vector3)c.transform.position - ray.origin;
             float reach = c.radius + radius, along = N.Vector3.Dot(to, ray.direction), aside = to.LengthSquared() - along * along;
             if (to.Length() < reach || along < 0 || aside > reach * reach) continue;
             float distance = along - System.MathF.Sqrt(reach * reach - aside);
