@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Each public handler flips its own state, so each button alternates whatever the others did.
+/// Each public handler flips its own state; a clip that audioone plays also unpauses the music.
 /// </summary>
 public class Audio : MonoBehaviour
 {
@@ -58,6 +58,7 @@ public class Audio : MonoBehaviour
 
     public void audioone()
     {
+        toggleState = true;
         if (audioState)
         {
             audioState = false;

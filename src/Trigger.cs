@@ -48,7 +48,7 @@ public class Trigger : MonoBehaviour
             MenuAudio.Stop();
             Manager._intance.GameState = Manager.GAMESTATE_END;
         }
-        if (other.tag == "enemy")
+        if (other.tag == "enemy" && Manager._intance.GameState != Manager.GAMESTATE_END)
         {
             effectsAudio.clip = effectClips[0];
             effectsAudio.Play();

@@ -71,8 +71,9 @@ public class GameTests
         Start("click", "press Shezhibutton");
         See("press Menuaudioplay", "audio menu silent");
         See("press bgone", "background texture0");
-        See("press Menuaudioplay", "audio menu playing", "background texture0");
         See("press audioone", "audio audio0 playing");
+        See("press Menuaudioplay", "audio audio0 silent", "background texture0");
+        See("press Menuaudioplay", "audio audio0 playing");
         See("press bgone", "background texture1");
         See("press audioone", "audio audio1 playing");
     }
@@ -127,13 +128,14 @@ public class GameTests
     }
 
     [Fact]
-    public void TheGoalWinsTheRoundAndThenTheTimeWalkingAndLookingStop()
+    public void TheGoalWinsTheRoundAndThenTimeWalkingLookingAndEnemiesStop()
     {
         InLevel();
         string won = See("hold Vertical 1 240", "state won", "shown: ru\n", "audio win playing", "audio level1 silent");
         Assert.Equal(won, Game.Do("wait 70"));
         Assert.Equal(won, Game.Do("hold Mouse X 1 10"));
         Assert.Equal(won, Game.Do("hold Mouse Y 1 10"));
+        Wanderer(0).position = Player.position;
         Assert.Equal(won, Game.Do("hold Vertical 1 10"));
     }
 
