@@ -11,7 +11,7 @@ public class Audio : MonoBehaviour
     public Sprite[] texture;
     public AudioClip[] audios;
     public AudioSource MenuAudio;
-    private bool toggleState = true;
+    private bool musicState = true;
     private bool bgState = true;
     private bool audioState = true;
     void Start()
@@ -27,14 +27,14 @@ public class Audio : MonoBehaviour
 
     public void Menuaudioplay()
     {
-        if (toggleState)
+        if (musicState)
         {
-            toggleState = false;
+            musicState = false;
             MenuAudio.Pause();
         }
         else
         {
-            toggleState = true;
+            musicState = true;
             MenuAudio.Play();
         }
     }
@@ -58,7 +58,7 @@ public class Audio : MonoBehaviour
 
     public void audioone()
     {
-        toggleState = true;
+        musicState = true;
         if (audioState)
         {
             audioState = false;
